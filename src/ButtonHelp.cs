@@ -10,7 +10,7 @@ public class ButtonHelp : GuiButton
 
     public override void OnClick()
     {
-        if (GlobalOptions.gameState != GameStates.gameOver ||
+        if (GlobalOptions.gameState != GameStates.GAME_OVER ||
             this.helper != null)
             return;
 
@@ -24,7 +24,7 @@ public class ButtonHelp : GuiButton
     public override void OnDown()
     {
         // Same guard as OnClick, so a blocked button gives no press feedback.
-        if (GlobalOptions.gameState != GameStates.gameOver ||
+        if (GlobalOptions.gameState != GameStates.GAME_OVER ||
             this.helper != null)
             return;
         base.OnDown();

@@ -8,7 +8,7 @@ public class ButtonMenu : GuiButton
 {
     public override void OnClick ()
     {
-        if(GlobalOptions.gameState != GameStates.gameOver && GlobalOptions.gameState != GameStates.pause && GlobalOptions.gameState != GameStates.finish)
+        if(GlobalOptions.gameState != GameStates.GAME_OVER && GlobalOptions.gameState != GameStates.pause && GlobalOptions.gameState != GameStates.LEVEL_COMPLETE)
             return;
 
         char[] c = new char[1]{'L'};
@@ -23,7 +23,7 @@ public class ButtonMenu : GuiButton
         Menu menu = ((GameObject)zalvatixTransform.parent.gameObject).GetComponent<Menu>();
         // The load happens in FlyOutMenuStop after the fly-out animation.
         menu.FadeOut("FlyOutMenuStop");
-        GlobalOptions.gameState = GameStates.menu;
+        GlobalOptions.gameState = GameStates.MENU;
     }
 
     public override void Update()

@@ -9,7 +9,7 @@ public class ButtonPause : GuiButton
 
     public override void OnClick ()
     {
-        if(GlobalOptions.gameState != GameStates.gameMode)
+        if(GlobalOptions.gameState != GameStates.PLAY)
             return;
 
 		GameObject pauseMenu = Instantiate(pauseMenuPrefab) as GameObject;
@@ -41,7 +41,7 @@ public class ButtonPause : GuiButton
     
     public override void OnDown()
     {
-        if(GlobalOptions.gameState != GameStates.gameMode)
+        if(GlobalOptions.gameState != GameStates.PLAY)
             return;
 
         base.OnDown();

@@ -7,12 +7,12 @@ public class ButtonReplay : GuiButton
 {
     public override void OnClick ()
     {
-        if(GlobalOptions.gameState != GameStates.gameOver && GlobalOptions.gameState != GameStates.pause && GlobalOptions.gameState != GameStates.finish)
+        if(GlobalOptions.gameState != GameStates.GAME_OVER && GlobalOptions.gameState != GameStates.pause && GlobalOptions.gameState != GameStates.LEVEL_COMPLETE)
             return;
 
         Menu menu = ((GameObject)zalvatixTransform.parent.gameObject).GetComponent<Menu>();
         menu.FadeOut("FlyOutReplayStop");
         // The new state blocks further clicks on menu buttons.
-        GlobalOptions.gameState = GameStates.replay;
+        GlobalOptions.gameState = GameStates.REPLAYING;
     }
 }

@@ -22,6 +22,9 @@ public class Cart : Zalvatix {
 	void Start() {
 		// Billing is set up before the price and buy button are shown.
 		IABAndroid.init(androidRSA);
+		IABAndroid.purchaseSucceededEvent += PurchaseSucceeded;
+		IABAndroid.purchaseFailedEvent += PurchaseFailed;
+		IABAndroid.purchaseCancelledEvent += PurchaseCancelled;
 		
 		price.gameObject.active = true;
 		buttonSubmit.SetActive(true);
@@ -31,6 +34,11 @@ public class Cart : Zalvatix {
 		price.Commit();
 		
 		load.gameObject.active = false;
+	}
+	
+	void PurchaseSucceeded(string productId) {
+		PlayerPrefs.SetInt(PlayerPrefsKeys.REMOVE_ADS, 1);
+		RemoveAddsPurchase();
 	}
 	
 	public void RemoveAddsPurchase() {
@@ -94,6 +102,9 @@ public class Cart : Zalvatix {
 	/// After a purchase the buy button is removed, because isFree then returns false.
 	/// </summary>
 	public void FlyOutStop() {
+		IABAndroid.purchaseSucceededEvent -= PurchaseSucceeded;
+		IABAndroid.purchaseFailedEvent -= PurchaseFailed;
+		IABAndroid.purchaseCancelledEvent -= PurchaseCancelled;
 		GlobalOptions.gameState = GameStates.MENU;
 		
         Destroy(guiBackground.gameObject);
@@ -111,6 +122,12 @@ public class Cart : Zalvatix {
 		price.text = "failed";
 		buttonSubmit.SetActive(true);
 		price.Commit();
+	}
+	void PurchaseFailed(string error) {
+		PurchaseFailed();
+	}
+	void PurchaseCancelled(string error) {
+		PurchaseCancelled();
 	}
 	public void PurchaseCancelled() {
 		buttonSubmit.SetActive(true);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Object that lives for liveTime seconds, only while replaying.
+/// Help overlay that lives for liveTime seconds, only while the game is over.
 /// </summary>
 public class Helper : Zalvatix {
     public float liveTime;
@@ -12,8 +12,8 @@ public class Helper : Zalvatix {
     }
     
     void Update() {
-        // Leaving the replay state also destroys it at once.
-        if (GlobalOptions.gameState != GameStates.REPLAYING || Time.time > destroyTime) {
+        // Leaving the game-over state also destroys it at once.
+        if (GlobalOptions.gameState != GameStates.GAME_OVER || Time.time > destroyTime) {
             Destroy(gameObject);
         }
     }

@@ -198,7 +198,7 @@ public class LevelFinishedMenu : Menu {
     /// The stamp animation plays only after a win.
     /// </summary>
     public void Stamp() {
-		if (GlobalOptions.gameState != GameStates.WIN) return;
+		if (GlobalOptions.gameState != GameStates.LEVEL_COMPLETE) return;
 		
         AnimationFactory.Stamp(this, 0.15f, "stamp", (string) null, true);
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Player : Qwant {
+public class Player : Zalvatix {
 	public static Player instance = null;
 
 	public TimeScalePlane timeScalePrefab;
@@ -12,8 +12,8 @@ public class Player : Qwant {
 			if(_timeScale == null)
 			{
 				_timeScale = Instantiate(timeScalePrefab) as TimeScalePlane;
-				_timeScale.qwantTransform.parent = Gui.instance.qwantTransform;
-				_timeScale.qwantTransform.localPosition = Vector3.forward;
+				_timeScale.zalvatixTransform.parent = Gui.instance.zalvatixTransform;
+				_timeScale.zalvatixTransform.localPosition = Vector3.forward;
 
 				tk2dSprite sprite = _timeScale.GetComponent<tk2dSprite>();
 				sprite.color = new Color(1.0f, 1.0f, 1.0f, curAlpha);
@@ -24,12 +24,12 @@ public class Player : Qwant {
 		}
 	}
 
-	private TouchJoystick _touchJoystick;
-	private TouchJoystick touchJoystick {
+	private SwypeJoystick _touchJoystick;
+	private SwypeJoystick touchJoystick {
 		get {
 			if(_touchJoystick == null)
 			{
-				_touchJoystick = FindObjectOfType(typeof(TouchJoystick)) as TouchJoystick;
+				_touchJoystick = FindObjectOfType(typeof(SwypeJoystick)) as SwypeJoystick;
 			}
 			return _touchJoystick;
 		}
@@ -65,7 +65,7 @@ public class Player : Qwant {
 
 		speed = minSpeed;
 
-		colliderRadius = qwantTransform.collider.bounds.size.x / 2;
+		colliderRadius = zalvatixTransform.collider.bounds.size.x / 2;
 		// Keeps the collider's edge inside the pipe: a 0.5-wide collider gives 2 - 0.25 = 1.75.
 		moveRadius = pipeRadius - colliderRadius;
 
@@ -89,30 +89,30 @@ public class Player : Qwant {
 		if(GlobalOptions.gameState != GameStates.PLAY) return;
 
 		// Speed rises linearly with depth: 2 at z 0, 3 at half of zMax, 4 at zMax.
-		speed = minSpeed + qwantTransform.position.z * (maxSpeed - minSpeed) / GlobalOptions.zMax;
+		speed = minSpeed + zalvatixTransform.position.z * (maxSpeed - minSpeed) / GlobalOptions.zMax;
 
 		float moveByX = touchSpeed * touchJoystick.position.x;
 		float moveByY = touchSpeed * touchJoystick.position.y;
 
 		// Unity scales deltaTime by timeScale, so dividing keeps steering at real-time pace in
 		// slow motion, except in the BEGIN_DOWN state.
-		qwantTransform.Translate(new Vector3(moveByX, moveByY, 0) * Time.deltaTime / (speedJoystick.state == SpeedJoystickStates.BEGIN_DOWN ? 1.0f : Time.timeScale));
-		qwantTransform.Translate(new Vector3(0, 0, speed) * Time.deltaTime);
+		zalvatixTransform.Translate(new Vector3(moveByX, moveByY, 0) * Time.deltaTime / (speedJoystick.state == SpeedJoystickStates.BEGIN_DOWN ? 1.0f : Time.timeScale));
+		zalvatixTransform.Translate(new Vector3(0, 0, speed) * Time.deltaTime);
 
-		if(qwantTransform.position.z > GlobalOptions.zMax)	{
+		if(zalvatixTransform.position.z > GlobalOptions.zMax)	{
 			GlobalOptions.gameState = GameStates.LEVEL_COMPLETE;
-			qwantTransform.position = new Vector3(qwantTransform.position.x, qwantTransform.position.y, qwantTransform.position.z);
+			zalvatixTransform.position = new Vector3(zalvatixTransform.position.x, zalvatixTransform.position.y, zalvatixTransform.position.z);
 			LevelComplete();
 		}
 		else {
 			// Pulls the ship back onto the move circle. Atan loses the quadrant, so the signs come
 			// from the position.
-			if(Mathf.Sqrt(Mathf.Pow(qwantTransform.position.x, 2) + Mathf.Pow(qwantTransform.position.y, 2)) > moveRadius)
+			if(Mathf.Sqrt(Mathf.Pow(zalvatixTransform.position.x, 2) + Mathf.Pow(zalvatixTransform.position.y, 2)) > moveRadius)
 			{
-				float alpha = Mathf.Atan(qwantTransform.position.y / qwantTransform.position.x);
-				float x = qwantTransform.position.x > 0 ? Mathf.Abs(moveRadius * Mathf.Cos(alpha)) : -Mathf.Abs(moveRadius * Mathf.Cos(alpha));
-				float y = qwantTransform.position.y > 0 ? Mathf.Abs(moveRadius * Mathf.Sin(alpha)) : -Mathf.Abs(moveRadius * Mathf.Sin(alpha));
-				qwantTransform.position = new Vector3(x, y, qwantTransform.position.z);
+				float alpha = Mathf.Atan(zalvatixTransform.position.y / zalvatixTransform.position.x);
+				float x = zalvatixTransform.position.x > 0 ? Mathf.Abs(moveRadius * Mathf.Cos(alpha)) : -Mathf.Abs(moveRadius * Mathf.Cos(alpha));
+				float y = zalvatixTransform.position.y > 0 ? Mathf.Abs(moveRadius * Mathf.Sin(alpha)) : -Mathf.Abs(moveRadius * Mathf.Sin(alpha));
+				zalvatixTransform.position = new Vector3(x, y, zalvatixTransform.position.z);
 			}
 		}
 	}
@@ -134,7 +134,7 @@ public class Player : Qwant {
 		collider.enabled = false;
 
 		Background background = FindObjectOfType(typeof(Background)) as Background;
-		background.qwantTransform.parent = null;
+		background.zalvatixTransform.parent = null;
 
 		GlobalOptions.gameState = GameStates.GAME_OVER;
 		PlayerShaker.instance.Shake();
@@ -177,14 +177,14 @@ public class Player : Qwant {
 		timeScale.gameObject.active = false;
 
 		Background background = FindObjectOfType(typeof(Background)) as Background;
-		background.qwantTransform.parent = qwantTransform;
-		background.qwantTransform.localPosition = new Vector3(0, 0, GlobalOptions.far);
-		background.qwantTransform.localRotation = Quaternion.Euler(Vector3.zero);
+		background.zalvatixTransform.parent = zalvatixTransform;
+		background.zalvatixTransform.localPosition = new Vector3(0, 0, GlobalOptions.far);
+		background.zalvatixTransform.localRotation = Quaternion.Euler(Vector3.zero);
 
-		qwantTransform.position = Vector3.zero;
-		qwantTransform.rotation = Quaternion.Euler(Vector3.zero);
-		qwantTransform.parent = null;
-		qwantTransform.localScale = new Vector3(1, 1, 1);
+		zalvatixTransform.position = Vector3.zero;
+		zalvatixTransform.rotation = Quaternion.Euler(Vector3.zero);
+		zalvatixTransform.parent = null;
+		zalvatixTransform.localScale = new Vector3(1, 1, 1);
 
 		PlayerLoader.instance.Restart();
 		Gui.instance.showGuiBackground(false);

@@ -60,14 +60,14 @@ public class SpeedJoystick : Joystick, IReloadable {
 
     void Update () {
         // Replaying or a win releases the finger; the check below then returns for any state other
-        // than GAME.
+        // than PLAY.
         if (GlobalOptions.gameState == GameStates.REPLAYING
-            || GlobalOptions.gameState == GameStates.WIN 
+            || GlobalOptions.gameState == GameStates.LEVEL_COMPLETE 
         ) {
             Restart();
         }
 
-        if (GlobalOptions.gameState != GameStates.GAME) {
+        if (GlobalOptions.gameState != GameStates.PLAY) {
             Restart();
             return;
         }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public class TimeScalePlane : Qwant {
+public class TimeScalePlane : Zalvatix {
 	float scaleX = 0.0f;
 	float scaleY = 0.0f;
 	float scaleXMax;
@@ -33,8 +33,8 @@ public class TimeScalePlane : Qwant {
 		float scaleCalcX = Screen.width / orthographicWidth / 2.0f;
 		float scaleCalcY = Screen.height / orthographicHeight / 2.0f;
 		// Dividing the extents by the current scale gives the mesh's unscaled half-size.
-		scaleXMin = scaleCalcX / (bounds.extents.x / this.qwantTransform.localScale.x);
-		scaleYMin = scaleCalcY / (bounds.extents.y / this.qwantTransform.localScale.y);
+		scaleXMin = scaleCalcX / (bounds.extents.x / this.zalvatixTransform.localScale.x);
+		scaleYMin = scaleCalcY / (bounds.extents.y / this.zalvatixTransform.localScale.y);
 
 		scaleXMax = scaleXMin * 1.3f;
 		scaleYMax = scaleYMin * 1.3f;
@@ -45,7 +45,7 @@ public class TimeScalePlane : Qwant {
 		scaleX = scaleXMax;
 
 		scaleY = scaleYMax;
-		this.qwantTransform.localScale = new Vector3 (scaleX, scaleY, this.qwantTransform.localScale.z);
+		this.zalvatixTransform.localScale = new Vector3 (scaleX, scaleY, this.zalvatixTransform.localScale.z);
 	}
 	
 	/// <summary>
@@ -70,7 +70,7 @@ public class TimeScalePlane : Qwant {
 
 			done = true;
 		} else {
-			this.qwantTransform.localScale = new Vector3(scaleX, scaleY, this.qwantTransform.localScale.z);
+			this.zalvatixTransform.localScale = new Vector3(scaleX, scaleY, this.zalvatixTransform.localScale.z);
 		}
 
 		return done;
@@ -94,7 +94,7 @@ public class TimeScalePlane : Qwant {
 			this.gameObject.active = false;
 			done = true;
 		} else {
-			this.qwantTransform.localScale = new Vector3 (scaleX, scaleY, this.qwantTransform.localScale.z);
+			this.zalvatixTransform.localScale = new Vector3 (scaleX, scaleY, this.zalvatixTransform.localScale.z);
 		}
 
 		return done;

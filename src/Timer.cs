@@ -31,16 +31,16 @@ public class Timer : Zalvatix, IReloadable {
 
         textMesh = GetComponent<tk2dTextMesh>();
         speedJoystick = FindObjectOfType(typeof(SpeedJoystick)) as Joystick;
-        touchJoystick = FindObjectOfType(typeof(TouchJoystick)) as Joystick;
+        touchJoystick = FindObjectOfType(typeof(SwypeJoystick)) as Joystick;
     }
 
     void FixedUpdate() {
-        if (GlobalOptions.gameState == GameStates.GAME
+        if (GlobalOptions.gameState == GameStates.PLAY
             && (speedJoystick.position.x > 0 || touchJoystick.position.x != 0 || touchJoystick.position.y != 0)) {
             textMesh.color = new Color(1, 1, 1, 0.2f);
         } else {
             textMesh.color = new Color(1, 1, 1);
-            if (GlobalOptions.gameState == GameStates.GAME) {
+            if (GlobalOptions.gameState == GameStates.PLAY) {
                 // lastTime is still updated every step, so time spent dimmed is never added later.
                 score += (Time.time - lastTime);
                 textMesh.text = getScore().ToString();
