@@ -73,7 +73,6 @@ namespace UnityEngine
         public static void FingerDown(int fingerId, Vector2 position) { fingers[fingerId] = new Finger { position = position, began = true }; }
         public static void FingerMove(int fingerId, Vector2 position) { fingers[fingerId].position = position; fingers[fingerId].moved = true; }
         public static void FingerUp(int fingerId) { fingers[fingerId].lifted = true; }
-        public static bool IsFingerDown(int fingerId) { return fingers.ContainsKey(fingerId) && !fingers[fingerId].lifted; }
         public static void PressKey(KeyCode key) { keysNext.Add(key); }
 
         /// <summary>One frame of the given length in seconds (scaled by Time.timeScale).</summary>

@@ -11,10 +11,8 @@ namespace UnityEngine
         public static Vector2 zero { get { return new Vector2(0, 0); } }
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return string.Format("({0:0.00}, {1:0.00})", x, y); }
     }
 
     public struct Vector3
@@ -31,7 +29,6 @@ namespace UnityEngine
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
         internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         internal static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-        public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
     }
 
     /// <summary>Rotation; Euler angles in degrees, applied z, then x, then y, as the engine does.</summary>
@@ -93,7 +90,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
         public static float Abs(float f) { return Math.Abs(f); }
         public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
         public static float Sin(float f) { return (float)Math.Sin(f); }
@@ -101,8 +97,6 @@ namespace UnityEngine
         public static float Atan(float f) { return (float)Math.Atan(f); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Max(float a, float b) { return Math.Max(a, b); }
-        public static float Min(float a, float b) { return Math.Min(a, b); }
     }
 
     public struct Rect
