@@ -14,6 +14,8 @@ public class ButtonNext : GuiButton
 
         Menu menu = ((GameObject)zalvatixTransform.parent.gameObject).GetComponent<Menu>();
         menu.FadeOut("FlyOutNextStop");
+        // As ButtonMenu does: the panel's other buttons and its stamp leave the fly-out alone.
+        GlobalOptions.gameState = GameStates.MENU;
     }
 
     /// <summary>
