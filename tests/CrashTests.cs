@@ -4,7 +4,6 @@ using Xunit;
 /// <summary>Issue #6: crash, game over and the help overlay.</summary>
 public class CrashTests
 {
-    static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
 
     static void Crash(System.Action setup = null)
     {
@@ -21,23 +20,23 @@ public class CrashTests
     {
         Crash();
         Assert.Equal(1, Engine.vibrations);
-        Assert.NotNull(Find<GameOverMenu>());
-        Assert.NotNull(Find<GameOver>());
-        Assert.True(Find<GuiBackground>().renderer.enabled);
+        Assert.NotNull(Play.Find<GameOverMenu>());
+        Assert.NotNull(Play.Find<GameOver>());
+        Assert.True(Play.Find<GuiBackground>().renderer.enabled);
         Assert.False(Player.instance.collider.enabled);
-        Assert.Null(Find<Background>().transform.parent);
+        Assert.Null(Play.Find<Background>().transform.parent);
         Assert.Equal(1f, Time.timeScale);
         Host.Wait(1);
-        Assert.True(Find<ButtonHelp>().animation.isPlaying);
+        Assert.True(Play.Find<ButtonHelp>().animation.isPlaying);
 
         Assert.True(Host.Tap("ButtonHelp"));
-        Assert.Same(Gui.instance.transform, Find<Helper>().transform.parent);
+        Assert.Same(Gui.instance.transform, Play.Find<Helper>().transform.parent);
         Assert.True(Host.Tap("ButtonHelp"));
         Assert.Single(Object.FindObjectsOfType(typeof(Helper)));
         Host.Wait(2.5f);
-        Assert.NotNull(Find<Helper>());
+        Assert.NotNull(Play.Find<Helper>());
         Host.Wait(0.6f);
-        Assert.Null(Find<Helper>());
+        Assert.Null(Play.Find<Helper>());
     }
 
     [Fact]
@@ -47,10 +46,10 @@ public class CrashTests
         Assert.True(Host.Tap("ButtonHelp"));
         Host.Wait(3.2f);
         Assert.True(Host.Tap("ButtonHelp"));
-        Assert.NotNull(Find<Helper>());
+        Assert.NotNull(Play.Find<Helper>());
         Assert.True(Host.Tap("ButtonReplay"));
         Host.Wait(Host.FrameTime);
-        Assert.Null(Find<Helper>());
+        Assert.Null(Play.Find<Helper>());
     }
 
     [Fact]
@@ -60,7 +59,7 @@ public class CrashTests
         Assert.Equal(0, Engine.vibrations);
         Crash(() => SystemInfo.supportsVibration = false);
         Assert.Equal(0, Engine.vibrations);
-        Assert.NotNull(Find<GameOverMenu>());
+        Assert.NotNull(Play.Find<GameOverMenu>());
     }
 
     [Fact]

@@ -5,7 +5,6 @@ using Xunit;
 public class FlightTests
 {
     static Vector3 P { get { return Player.instance.zalvatixTransform.position; } }
-    static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
     static void Enter() { Host.Start(null); Assert.True(Host.Tap("L0")); }
 
     // Frame by frame until the player reaches z (or the game leaves PLAY, so that a fault cannot hang the test).
@@ -22,7 +21,7 @@ public class FlightTests
     static float Budget()
     {
         float b = 0;
-        foreach (tk2dSprite p in Find<SpeedJoystick>().peaces) b += (p.color.a - 0.2f) / 0.65f;
+        foreach (tk2dSprite p in Play.Find<SpeedJoystick>().peaces) b += (p.color.a - 0.2f) / 0.65f;
         return b * 0.75f;
     }
 
@@ -31,15 +30,15 @@ public class FlightTests
     {
         Enter();
         Assert.Equal(GameStates.PLAY, GlobalOptions.gameState);
-        Assert.Equal("1", Find<LevelNumber>().GetComponent<tk2dTextMesh>().text);
+        Assert.Equal("1", Play.Find<LevelNumber>().GetComponent<tk2dTextMesh>().text);
         float t0 = Time.time;
         Host.Wait(1);
         Assert.InRange(P.z, 1.95f, 2.2f);
         Host.Wait(2);
-        Assert.Null(Find<LevelNumber>());
+        Assert.Null(Play.Find<LevelNumber>());
         Assert.Equal(1, Stars.instance.getStarsCount());
         Assert.InRange(Timer.instance.getScore() - 100 * (Time.time - t0), 295f, 305f);
-        ProgressPlayer m = Find<ProgressPlayer>();
+        ProgressPlayer m = Play.Find<ProgressPlayer>();
         Assert.Equal(P.z / 30, (m.transform.localPosition.y - m.moveFromTo.x) / (m.moveFromTo.y - m.moveFromTo.x), 2);
 
         tk2dTextMesh timer = Timer.instance.GetComponent<tk2dTextMesh>();
@@ -65,13 +64,13 @@ public class FlightTests
         Assert.True(Host.Hold());
         Host.Wait(2);
         Assert.Equal(0.15f, Time.timeScale, 3);
-        Assert.NotNull(Find<TimeScalePlane>());
+        Assert.NotNull(Play.Find<TimeScalePlane>());
         Assert.InRange(Budget(), 2.6f, 2.8f);
         Host.Lift();
         Host.Wait(9 * Host.FrameTime);
         Assert.Equal(1f, Time.timeScale);
         FlyTo(13); // the tablet's +1 on 2.7 is capped at 3
-        Assert.Null(Find<TimeScalePlane>());
+        Assert.Null(Play.Find<TimeScalePlane>());
         Assert.Equal(3f, Budget(), 2);
         Assert.True(Host.Hold());
         Host.Wait(19.5f);

@@ -6,19 +6,14 @@ public class LevelFinishedTests
 {
     static HighScore Badge { get { return Object.FindObjectOfType(typeof(HighScore)) as HighScore; } }
 
-    static void Until(System.Func<bool> done)
-    {
-        for (int i = 0; i < 1500 && !done(); i++) Host.Frame();
-    }
-
     /// <summary>Flies to zMax, then waits until the panel's score has counted up to the run's score.</summary>
     static int Finish()
     {
-        Until(() => GlobalOptions.gameState != GameStates.PLAY);
+        Play.Until(() => GlobalOptions.gameState != GameStates.PLAY);
         Assert.Equal(GameStates.LEVEL_COMPLETE, GlobalOptions.gameState);
         int score = Timer.instance.getScore();
         string text = score.ToString();
-        Until(() => LevelFinishedMenu.instance != null && LevelFinishedMenu.instance.score.text == text);
+        Play.Until(() => LevelFinishedMenu.instance != null && LevelFinishedMenu.instance.score.text == text);
         Assert.Equal(text, LevelFinishedMenu.instance.score.text);
         return score;
     }
@@ -44,7 +39,7 @@ public class LevelFinishedTests
         Assert.True(LevelFinishedMenu.instance.buttonNext.animation.isPlaying);
 
         Assert.True(Host.Tap("ButtonReplay"));
-        Until(() => GlobalOptions.gameState == GameStates.PLAY);
+        Play.Until(() => GlobalOptions.gameState == GameStates.PLAY);
         Host.Steer(-200, 0);
         Host.Wait(4);
         Host.Lift();
@@ -69,7 +64,7 @@ public class LevelFinishedTests
 
         Seed("L0", 1, 3);
         Assert.True(Host.Tap("ButtonReplay"));
-        Until(() => GlobalOptions.gameState == GameStates.PLAY);
+        Play.Until(() => GlobalOptions.gameState == GameStates.PLAY);
         int score = Finish();
         Assert.NotNull(Badge);
         Assert.Equal(score + "|3", PlayerPrefs.GetString("L0"));
@@ -82,7 +77,7 @@ public class LevelFinishedTests
         Host.Start(null);
         Assert.True(Host.Tap("L0"));
         Finish();
-        Until(() => Badge != null && Particles.emit);
+        Play.Until(() => Badge != null && Particles.emit);
         Assert.True(Particles.enabled);
         Assert.True(Badge.stamp.audio.isPlaying);
         Assert.True(LevelFinishedMenu.instance.animation.isPlaying);
@@ -90,9 +85,9 @@ public class LevelFinishedTests
         // The stamp lands during the replay's fly-out: a shake would cut the fly-out short.
         Seed("L0", 1, 0);
         Assert.True(Host.Tap("ButtonReplay"));
-        Until(() => GlobalOptions.gameState == GameStates.PLAY);
+        Play.Until(() => GlobalOptions.gameState == GameStates.PLAY);
         Finish();
-        Until(() => Badge != null);
+        Play.Until(() => Badge != null);
         Assert.True(Host.Tap("ButtonReplay"));
         Host.Wait(1);
         Assert.Equal(GameStates.PLAY, GlobalOptions.gameState);
@@ -101,7 +96,7 @@ public class LevelFinishedTests
         // The same for ButtonNext's fly-out.
         Seed("L0", 1, 0);
         Host.Wait(12);
-        Until(() => Badge != null);
+        Play.Until(() => Badge != null);
         Assert.True(Host.Tap("ButtonNext"));
         Host.Wait(1);
         Assert.Equal("L1", Application.loadedLevelName);

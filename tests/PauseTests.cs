@@ -7,11 +7,6 @@ public class PauseTests
     static float Z { get { return Player.instance.zalvatixTransform.position.z; } }
     static Transform Group(string name) { return GameObject.Find(name).transform; }
 
-    static void Until(System.Func<bool> done)
-    {
-        for (int i = 0; i < 1500 && !done(); i++) Host.Frame();
-    }
-
     [Fact]
     public void PauseFreezesPlayerGroupsAndScoreAndResumeRestoresSlowMotionAndPlay()
     {
@@ -35,7 +30,7 @@ public class PauseTests
         Assert.Equal(score, Timer.instance.getScore());
 
         Assert.True(Host.Tap("ButtonResume"));
-        Until(() => GlobalOptions.gameState == GameStates.PLAY);
+        Play.Until(() => GlobalOptions.gameState == GameStates.PLAY);
         Assert.Equal(GameStates.PLAY, GlobalOptions.gameState);
         Assert.Equal(0.15f, Time.timeScale);
         Assert.False(GlobalOptions.pause);
@@ -65,7 +60,7 @@ public class PauseTests
 
         Assert.True(Host.Tap("ButtonReplay"));
         Assert.Equal(GameStates.REPLAYING, GlobalOptions.gameState);
-        Until(() => GlobalOptions.gameState == GameStates.PLAY);
+        Play.Until(() => GlobalOptions.gameState == GameStates.PLAY);
         Assert.Equal(Vector3.zero, Player.instance.zalvatixTransform.position);
         Assert.True(Player.instance.collider.enabled);
         Assert.Same(Player.instance.zalvatixTransform, GameObject.Find("Background").transform.parent);

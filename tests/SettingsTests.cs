@@ -16,7 +16,6 @@ public class SettingsTests
         Host.Wait(0.6f);
     }
 
-    static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
 
     static void ResumeAndCrash()
     {
@@ -33,7 +32,7 @@ public class SettingsTests
         Paused(true);
         Assert.True(Host.Tap("ButonVolume"));
         Assert.False(Music.instance.audio.isPlaying);
-        Assert.True(Find<ButonVolume>().no.active);
+        Assert.True(Play.Find<ButonVolume>().no.active);
         Assert.Equal(0, PlayerPrefs.GetInt(PlayerPrefsKeys.VOLUME));
 
         Assert.True(Host.Tap("ButtonMenu"));
@@ -47,7 +46,7 @@ public class SettingsTests
     {
         Paused(true);
         Assert.True(Host.Tap("ButonVibrate"));
-        Assert.True(Find<ButonVibrate>().no.active);
+        Assert.True(Play.Find<ButonVibrate>().no.active);
         Assert.Equal(0, PlayerPrefs.GetInt(PlayerPrefsKeys.VIBRATE));
         ResumeAndCrash();
         Assert.Equal(0, Engine.vibrations);
@@ -58,11 +57,11 @@ public class SettingsTests
     {
         Paused(false);
         Assert.False(Host.Tap("ButonVibrate"));
-        Assert.Equal(-0.7f, Find<ButtonResume>().transform.localPosition.y, 3);
+        Assert.Equal(-0.7f, Play.Find<ButtonResume>().transform.localPosition.y, 3);
         ResumeAndCrash();
         Host.Wait(1);
         Assert.False(Host.Tap("ButonVibrate"));
-        Assert.Equal(1.75f, Find<GameOverMenu>().buttonExit.transform.localPosition.x, 3);
+        Assert.Equal(1.75f, Play.Find<GameOverMenu>().buttonExit.transform.localPosition.x, 3);
         Assert.Equal(0, Engine.vibrations);
     }
 
