@@ -39,10 +39,10 @@ using UnityEngine;
         GameOver gameOver = FindObjectOfType(typeof(GameOver)) as GameOver;
 
         Mesh mesh2 = gameOver.gameObject.GetComponent<MeshFilter>().mesh;
-        Bounds bounds2 = mesh.bounds;
-        // The banner moves the opposite way by the same distance, taken from the menu's bounds.
+        Bounds bounds2 = mesh2.bounds;
+        // The banner moves the opposite way by its own half-width, less 0.18.
         AnimationFactory.FlyOutXYZ(gameOver,
-                                   new Vector3(gameOver.zalvatixTransform.localPosition.x + bounds.extents.x - 0.18f, gameOver.zalvatixTransform.localPosition.y, gameOver.zalvatixTransform.localPosition.z),
+                                   new Vector3(gameOver.zalvatixTransform.localPosition.x + bounds2.extents.x - 0.18f, gameOver.zalvatixTransform.localPosition.y, gameOver.zalvatixTransform.localPosition.z),
                                    0.5f, "FadeOut", null, true);
 
         // Both are destroyed after 1 second, when the 0.5 second animation has finished.

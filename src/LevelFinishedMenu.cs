@@ -69,6 +69,7 @@ public class LevelFinishedMenu : Menu {
     private int starCount;
     private int scoreAdd;
     private int currentScore;
+    private bool countStarted;
     private bool countFinished;
 	
     public tk2dSprite[] stars;
@@ -124,9 +125,9 @@ public class LevelFinishedMenu : Menu {
             score.Commit();
         }
 
-        // countFinished makes this run only once. A score of 0 never meets the currentScore > 0
-        // test, so the high score and Next animation then never show.
-        if (currentScore > 0 && currentScore == scoreAdd && countFinished == false) {
+        // countStarted holds it back until FlyInStop has read the score, so a score of 0 finishes
+        // too; countFinished makes this run only once.
+        if (countStarted && currentScore == scoreAdd && countFinished == false) {
             if (showHighScore) ShowHighScore();
 			
             countFinished = true;
@@ -148,6 +149,7 @@ public class LevelFinishedMenu : Menu {
         nextStarTime = Time.time + AnimationValues.BOUNCE / 2;
         scoreAdd = Timer.instance.getScore();
         showHighScore = false;
+        countStarted = true;
 
         LevelData levelData = new LevelData(scoreAdd, starCount);
 		LevelData savedLevelData = LevelDataFactory.LoadLevelData();

@@ -67,6 +67,7 @@ public class TimeScalePlane : Zalvatix {
 		if ((scaleX <= scaleXMin)) {
 			scaleX = scaleXMin;
 			scaleY = scaleYMin;
+			this.zalvatixTransform.localScale = new Vector3(scaleX, scaleY, this.zalvatixTransform.localScale.z);
 
 			done = true;
 		} else {
