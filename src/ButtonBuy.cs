@@ -9,7 +9,7 @@ public class ButtonBuy : GuiButton {
 		if (GlobalOptions.isFree() == false) {
             Destroy(gameObject);
 		}
-        AnimationFactory.AttentionLoop(this, 1.4f, 1.05f, "Attention", (string) null, true);
+        AnimationFactory.AttentionLoop(this, 1.4f, 1.05f, "Attention", null, true);
 	}
 	
 	public override void OnClick() {

@@ -20,7 +20,7 @@ public class ButtonMenu : GuiButton
 
         // Twelve levels per menu page, so level 25 opens page 2.
         Menu2.page = lvl / 12;
-        Menu menu = ((GameObject)zalvatixTransform.parent.gameObject).GetComponent<Menu>();
+        Menu menu = zalvatixTransform.parent.gameObject.GetComponent<Menu>();
         // The load happens in FlyOutMenuStop after the fly-out animation.
         menu.FadeOut("FlyOutMenuStop");
         GlobalOptions.gameState = GameStates.MENU;

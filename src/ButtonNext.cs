@@ -12,7 +12,7 @@ public class ButtonNext : GuiButton
         if (!isActive || GlobalOptions.gameState != GameStates.LEVEL_COMPLETE)
             return;
 
-        Menu menu = ((GameObject)zalvatixTransform.parent.gameObject).GetComponent<Menu>();
+        Menu menu = zalvatixTransform.parent.gameObject.GetComponent<Menu>();
         menu.FadeOut("FlyOutNextStop");
         // As ButtonMenu does: the panel's other buttons and its stamp leave the fly-out alone.
         GlobalOptions.gameState = GameStates.MENU;

@@ -10,7 +10,7 @@ public class ButtonReplay : GuiButton
         if(GlobalOptions.gameState != GameStates.GAME_OVER && GlobalOptions.gameState != GameStates.pause && GlobalOptions.gameState != GameStates.LEVEL_COMPLETE)
             return;
 
-        Menu menu = ((GameObject)zalvatixTransform.parent.gameObject).GetComponent<Menu>();
+        Menu menu = zalvatixTransform.parent.gameObject.GetComponent<Menu>();
         menu.FadeOut("FlyOutReplayStop");
         // The new state blocks further clicks on menu buttons.
         GlobalOptions.gameState = GameStates.REPLAYING;

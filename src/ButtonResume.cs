@@ -11,7 +11,7 @@ public class ButtonResume : GuiButton
             return;
 
         //  resume parent object -> pausemenu
-        Menu menu = ((GameObject)zalvatixTransform.parent.gameObject).GetComponent<Menu>();
+        Menu menu = zalvatixTransform.parent.gameObject.GetComponent<Menu>();
         menu.FadeOut("FlyOutResumeStop");
     }
 }

@@ -93,7 +93,7 @@ public class LevelFinishedMenu : Menu {
                     score.GetComponent<Zalvatix>(),
                     AnimationValues.BOUNCE, 1f, 1.3f,
                     "bounce",
-                    (string)null,
+                    null,
                     true
                 );
                 animationForScoreCreated = true;
@@ -110,7 +110,7 @@ public class LevelFinishedMenu : Menu {
                 star.GetComponent<Zalvatix>(),
                 1.3f, 1f,
                 "bounce",
-                (string)null,
+                null,
                 true
             );
             currentStar++;
@@ -202,6 +202,6 @@ public class LevelFinishedMenu : Menu {
     public void Stamp() {
 		if (GlobalOptions.gameState != GameStates.LEVEL_COMPLETE) return;
 		
-        AnimationFactory.Stamp(this, 0.15f, "stamp", (string) null, true);
+        AnimationFactory.Stamp(this, 0.15f, "stamp", null, true);
     }
 }

@@ -66,7 +66,7 @@ public class Stars : Zalvatix, IReloadable {
 				star.GetComponent<Zalvatix>(),
 				1f, 1f,
 				"bounce",
-				(string) null,
+				null,
 				true
 			);
 		} else {
