@@ -18,7 +18,7 @@ public class ButonVibrate : GuiButton
         }
 
         // With no saved value, vibration defaults to on.
-        vibrate = (PlayerPrefs.GetInt(PlayerPrefsKeys.VIBRATE, 1) == 1) ? true : false;
+        vibrate = PlayerPrefs.GetInt(PlayerPrefsKeys.VIBRATE, 1) == 1;
         // The no object is shown when vibration is off.
         no.active = !vibrate;
     }

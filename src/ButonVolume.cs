@@ -10,7 +10,7 @@ public class ButonVolume : GuiButton
 
     void Start()
     {
-        volume = (PlayerPrefs.GetInt(PlayerPrefsKeys.VOLUME, 1) == 1) ? true : false;
+        volume = PlayerPrefs.GetInt(PlayerPrefsKeys.VOLUME, 1) == 1;
         no.active = !volume;
     }
 

@@ -11,10 +11,9 @@ public class ButtonMenu : GuiButton
         if(GlobalOptions.gameState != GameStates.GAME_OVER && GlobalOptions.gameState != GameStates.pause && GlobalOptions.gameState != GameStates.LEVEL_COMPLETE)
             return;
 
-        char[] c = new char[1]{'L'};
         // The level name is split on L and the part after the first L is taken as the level
         // number.
-        string[] level = Application.loadedLevelName.Split(c);
+        string[] level = Application.loadedLevelName.Split(new char[]{'L'});
 
         int lvl = int.Parse(level[1]);
 

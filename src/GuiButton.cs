@@ -89,9 +89,9 @@ public abstract class GuiButton : Zalvatix
         Mesh mesh = gameObject.GetComponent<MeshFilter>().mesh;
         Bounds bounds = mesh.bounds;
         Camera camera = Cameras.GetGUICamera();
-        Vector3 buttonPosition = camera.WorldToScreenPoint(new Vector3(zalvatixTransform.position.x, zalvatixTransform.position.y, zalvatixTransform.position.z));
-        float distance = Cameras.GuiCameraPixelPerUnit();
-        Rect zone = new Rect(buttonPosition.x - distance * bounds.extents.x, buttonPosition.y - distance * bounds.extents.y, distance * bounds.extents.x * 2, distance * bounds.extents.y * 2);
+        Vector3 buttonPosition = camera.WorldToScreenPoint(zalvatixTransform.position);
+        float pixelPerUnit = Cameras.GuiCameraPixelPerUnit();
+        Rect zone = new Rect(buttonPosition.x - pixelPerUnit * bounds.extents.x, buttonPosition.y - pixelPerUnit * bounds.extents.y, pixelPerUnit * bounds.extents.x * 2, pixelPerUnit * bounds.extents.y * 2);
 
         return zone;
     }

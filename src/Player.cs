@@ -101,7 +101,6 @@ public class Player : Zalvatix {
 
 		if(zalvatixTransform.position.z > GlobalOptions.zMax)	{
 			GlobalOptions.gameState = GameStates.LEVEL_COMPLETE;
-			zalvatixTransform.position = new Vector3(zalvatixTransform.position.x, zalvatixTransform.position.y, zalvatixTransform.position.z);
 			LevelComplete();
 		}
 		else {

@@ -92,7 +92,7 @@ public class SpeedJoystick : Joystick, IReloadable {
                 case TouchPhase.Began:
                     // Only the first finger in the zone is taken. Other joysticks holding that
                     // same finger are told to let go, so one finger never drives two controls.
-                    if (currentFingerId == (-1)) {
+                    if (currentFingerId == -1) {
                         position.x = 1;
                         currentFingerId = touch.fingerId;
 						

@@ -25,13 +25,11 @@ public class TimeScalePlane : Zalvatix {
 	/// maximum.
 	/// </summary>
 	public void Resize () {
-		Camera guiCamera = Cameras.GetGUICamera ();
 		Mesh mesh = GetComponent<MeshFilter> ().mesh;
 		var bounds = mesh.bounds;
-		float orthographicWidth = Cameras.GuiCameraPixelPerUnit();
-		float orthographicHeight = Cameras.GuiCameraPixelPerUnit();
-		float scaleCalcX = Screen.width / orthographicWidth / 2.0f;
-		float scaleCalcY = Screen.height / orthographicHeight / 2.0f;
+		float pixelPerUnit = Cameras.GuiCameraPixelPerUnit();
+		float scaleCalcX = Screen.width / pixelPerUnit / 2.0f;
+		float scaleCalcY = Screen.height / pixelPerUnit / 2.0f;
 		// Dividing the extents by the current scale gives the mesh's unscaled half-size.
 		scaleXMin = scaleCalcX / (bounds.extents.x / this.zalvatixTransform.localScale.x);
 		scaleYMin = scaleCalcY / (bounds.extents.y / this.zalvatixTransform.localScale.y);
