@@ -63,10 +63,10 @@ public class Cart : Zalvatix {
 		Bounds bounds = mesh.bounds;
 
 		Camera camera = Cameras.GetGUICamera();
-		Vector3 topPosition = camera.ScreenToWorldPoint(new Vector3(Screen.width/2, 0, 0));
+		Vector3 bottomPosition = camera.ScreenToWorldPoint(new Vector3(Screen.width/2, 0, 0));
 		AnimationFactory.FlyOutXYZ(
 			this, 
-			new Vector3(zalvatixTransform.localPosition.x, (zalvatixTransform.localPosition.y + topPosition.y - bounds.extents.y), zalvatixTransform.localPosition.z),
+			new Vector3(zalvatixTransform.localPosition.x, (zalvatixTransform.localPosition.y + bottomPosition.y - bounds.extents.y), zalvatixTransform.localPosition.z),
 			0.5f,
 			"FadeOut",
 			"FlyOutStop",

@@ -16,12 +16,12 @@ public class EnemyFactory : MonoBehaviour, IReloadable
 	{
 		i = 0;
 		j = 0;
-		EnemyContainerBase[] temp = FindObjectsOfType(typeof(EnemyContainerBase)) as EnemyContainerBase[];
+		EnemyContainerBase[] containers = FindObjectsOfType(typeof(EnemyContainerBase)) as EnemyContainerBase[];
 
-		enemyContainers = new ArrayList(temp.Length);
+		enemyContainers = new ArrayList(containers.Length);
 		enemyContainersActivated = new ArrayList();
 		enemyContainersNotActive = new ArrayList();
-		foreach(EnemyContainerBase container in temp)
+		foreach(EnemyContainerBase container in containers)
 		{
 			enemyContainers.Add(container);
 		}

@@ -33,10 +33,10 @@ public class LevelFinishedMenu : Menu {
 
 		Camera camera = Cameras.GetGUICamera();
 		// Screen y 0 is the bottom edge of the GUI camera view.
-		Vector3 topPosition = camera.ScreenToWorldPoint(new Vector3(Screen.width/2, 0, 0));
+		Vector3 bottomPosition = camera.ScreenToWorldPoint(new Vector3(Screen.width/2, 0, 0));
 		AnimationFactory.FlyOutXYZ(
 			this,
-			new Vector3(zalvatixTransform.localPosition.x, (zalvatixTransform.localPosition.y + topPosition.y - bounds.extents.y), zalvatixTransform.localPosition.z),
+			new Vector3(zalvatixTransform.localPosition.x, (zalvatixTransform.localPosition.y + bottomPosition.y - bounds.extents.y), zalvatixTransform.localPosition.z),
 			0.5f,
 			"FadeOut",
 			functionName,

@@ -24,10 +24,10 @@ public class Stars : Zalvatix, IReloadable {
 
         // Only the screen x of the pause button's left edge is used, as the right limit for the
         // stars.
-        Vector3 currentStarTop = camera.WorldToScreenPoint(new Vector3(pauseButton.zalvatixTransform.position.x - pauseButton.renderer.bounds.extents.x, 0, 0));
-        Vector3 screenPoint = camera.ScreenToWorldPoint(new Vector3(currentStarTop.x - paddingX, Screen.height - paddingY, 1));
-        tk2dSprite currentStar = stars[0];
-        zalvatixTransform.position = new Vector3(screenPoint.x - currentStar.transform.localPosition.x - currentStar.renderer.bounds.extents.x, screenPoint.y - currentStar.renderer.bounds.extents.y, screenPoint.z);
+        Vector3 pauseButtonLeft = camera.WorldToScreenPoint(new Vector3(pauseButton.zalvatixTransform.position.x - pauseButton.renderer.bounds.extents.x, 0, 0));
+        Vector3 screenPoint = camera.ScreenToWorldPoint(new Vector3(pauseButtonLeft.x - paddingX, Screen.height - paddingY, 1));
+        tk2dSprite firstStar = stars[0];
+        zalvatixTransform.position = new Vector3(screenPoint.x - firstStar.transform.localPosition.x - firstStar.renderer.bounds.extents.x, screenPoint.y - firstStar.renderer.bounds.extents.y, screenPoint.z);
 
         Color color = Color.white;
         color.a = alpha;
