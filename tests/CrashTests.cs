@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue #6: crash, game over and the help overlay.</summary>
+/// <summary>Crash, game over and the help overlay.</summary>
 public class CrashTests
 {
 

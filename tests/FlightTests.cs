@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue #5: playing a level — flight, steering, obstacle groups, pickups, slow motion, HUD.</summary>
+/// <summary>Playing a level — flight, steering, obstacle groups, pickups, slow motion, HUD.</summary>
 public class FlightTests
 {
     static Vector3 P { get { return Player.instance.zalvatixTransform.position; } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue #8: finishing a level: panel, stars, score, saved record, high score, next level.</summary>
+/// <summary>Finishing a level: panel, stars, score, saved record, high score, next level.</summary>
 public class LevelFinishedTests
 {
     static HighScore Badge { get { return Object.FindObjectOfType(typeof(HighScore)) as HighScore; } }

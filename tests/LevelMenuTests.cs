@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>#4: the level menu shows records and opens levels.</summary>
+/// <summary>The level menu shows records and opens levels.</summary>
 public class LevelMenuTests
 {
     static Level L(string name)

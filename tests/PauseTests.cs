@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue #7: pause, resume, replay and back to the menu.</summary>
+/// <summary>Pause, resume, replay and back to the menu.</summary>
 public class PauseTests
 {
     static float Z { get { return Player.instance.zalvatixTransform.position.z; } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>#9: the remove-ads purchase.</summary>
+/// <summary>The remove-ads purchase.</summary>
 public class PurchaseTests
 {
     static Cart OpenCart(IABAndroid.Answer answer)

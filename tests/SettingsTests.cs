@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>#10: sound and vibration settings, and exit.</summary>
+/// <summary>Sound and vibration settings, and exit.</summary>
 public class SettingsTests
 {
     static void Paused(bool vibration)
