@@ -65,12 +65,10 @@ public class TimeScalePlane : Zalvatix {
 		if ((scaleX <= scaleXMin)) {
 			scaleX = scaleXMin;
 			scaleY = scaleYMin;
-			this.zalvatixTransform.localScale = new Vector3(scaleX, scaleY, this.zalvatixTransform.localScale.z);
 
 			done = true;
-		} else {
-			this.zalvatixTransform.localScale = new Vector3(scaleX, scaleY, this.zalvatixTransform.localScale.z);
 		}
+		this.zalvatixTransform.localScale = new Vector3(scaleX, scaleY, this.zalvatixTransform.localScale.z);
 
 		return done;
 	}
