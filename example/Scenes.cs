@@ -79,8 +79,8 @@ public static class Scenes
         music.AddComponent<Music>();
     }
 
-    static float PixelsPerUnit { get { return Screen.height / (2 * CameraSize); } }
-    static float HalfWidth { get { return Screen.width / PixelsPerUnit / 2; } }
+    static float PixelsPerUnit { get { return Cameras.GuiCameraPixelPerUnit(); } }
+    static float HalfWidth { get { return Cameras.cameraBoundsInUnits(Cameras.GetGUICamera(), 0).x; } }
 
     /// <summary>The dimmed full-screen overlay behind menus.</summary>
     static GuiBackground GuiBackgroundPrefab(float z)

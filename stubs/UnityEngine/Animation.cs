@@ -60,10 +60,10 @@ namespace UnityEngine
 
         internal void Sample(Transform t, float time)
         {
+            Vector3 p = t.localPosition, s = t.localScale;
             foreach (KeyValuePair<string, AnimationCurve> c in curves)
             {
                 float v = c.Value.Evaluate(time);
-                Vector3 p = t.localPosition, s = t.localScale;
                 switch (c.Key)
                 {
                     case "localPosition.x": p.x = v; break;
@@ -73,9 +73,9 @@ namespace UnityEngine
                     case "localScale.y": s.y = v; break;
                     case "localScale.z": s.z = v; break;
                 }
-                t.localPosition = p;
-                t.localScale = s;
             }
+            t.localPosition = p;
+            t.localScale = s;
         }
     }
 
